@@ -266,7 +266,7 @@ namespace Ixvonix.Client.AppPages_ZD
                     ListViewItem lvi = new ListViewItem();
                     lvi.Text = this.workstart.ToString("MM-dd HH:mm");
                     lvi.SubItems.Add(dtpEnd.Value.ToString("MM-dd HH:mm"));
-                    DataRow[] drlx = dtZDLX.Select("PK='"+Srv.OnlineUser.StationCode+ lstType[this.cbType.SelectedIndex]+"'");
+                    DataRow[] drlx = dtZDLX.Select("PK='"+ lstType[this.cbType.SelectedIndex]+"'");
                     if(drlx.Length>0)
                     {
                         lvi.SubItems.Add(drlx[0]["CONTENT"].ToString());

@@ -324,6 +324,12 @@ namespace Ixvonix.Client.AppPages_ZD
                 dr["POSITION1"] = lfx[cbFX.SelectedIndex];
                 dr["POSITION2"] = lgd[cbGD.SelectedIndex];
                 dr["BZ"] = tbCC.Text;
+                // A new arrival is unpublished until the chart counts its consist, like those the
+                // server delivers.
+                if (type == "10")
+                {
+                    dr["CONTENT_TYPE"] = "DBID";
+                }
 
                 dtBody_update.Rows.Add(dr);
             }

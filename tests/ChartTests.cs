@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using Ixvonix.Client.AppPages_ZD;
+using Ixvonix.Client.PresentationService;
+using Ixvonix.Common;
+using Xunit;
+
+namespace ZD.Tests
+{
+    public class ChartTests
+    {
+        private static readonly DateTime Day = new DateTime(2026, 12, 1);
+
+        /// <summary>
+        /// What the zdMgr stand-in holds now for a shift's table.
+        /// </summary>
+        public static List<DataTable> Served(string date, string stime, string etime)
+        {
+            return (List<DataTable>)Srv.bcf.Find("zdMgr", "Z01", date, new string[] { stime, etime, "张三", "张三" }).Data;
+        }
+
+        [Fact]
+        public void OpeningTheChartBuildsItsPartsFromTheStationLayout()
+        {
+            using (Ui ui = new Ui())
+            {
+                Assert.Equal("当前工作区：无", ui.ZoneLabel);
+                DataTable layout = (DataTable)((List<DataTable>)Srv.bcf.Get("zdMgr", "Z01", "").Data)[0];
+                // Every row is a top-level row or a child of one: their HIGH sum gives the grid's rows.
+                int rows = layout.Rows.Cast<DataRow>().Sum(r => Convert.ToInt32(r["HIGH"]));
+                Assert.Equal(rows * Convert.ToInt32(Srv.Configuration["zdHight"]) + 20, ui.Chart.cData.Height);
+                Assert.Equal(ui.Chart.cData.Height, ui.Chart.cHead.Height);
+                Assert.Equal(220, ui.Chart.cHead.Width);
+                Assert.Equal(220 + ui.Chart.cData.Width, ui.Chart.cTime.Width);
+                Assert.NotNull(Ui.Get<ToolStripButton>(ui.Main, "tsbOK").Image);
+                ui.Paint();
+            }
+        }
+            [Fact]
+        public void ChoosingTheNightShiftOpensItsTableAndCancellingLeavesNoZone()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.ChooseZone(new DateTime(2026, 11, 30), 1);
+                Assert.Equal(19, ui.Main.Stime);
+                Assert.Equal(6, ui.Main.Etime);
+                Assert.Equal("当前工作区：2026-11-30 19:00-7:00 张三", ui.ZoneLabel);
+                Assert.Equal("2026113019", ui.Main.TableID);
+                DataTable served = Served("2026-11-30", "19", "6")[1];
+                Assert.NotEmpty(served.Rows);
+                Assert.Equal(served.Rows.Cast<DataRow>().Select(r => r["PK"]), ui.Main.DtBody.Rows.Cast<DataRow>().Select(r => r["PK"]));
+                Assert.Equal(7, ui.Chart.cData.Etime);
+
+                ui.When<ZD_SelectWorkZone>(f => Ui.Click(f, "btnCancel"));
+                Ui.Click(ui.Main, "tsbOK");
+                Assert.Equal("当前工作区：无", ui.ZoneLabel);
+            }
+        }
+
+        [Fact]
+        public void PaintingTheDayTablePublishesTheArrivalCountsAndReplaysThem()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.ChooseZone(Day, 0);
+                Assert.Equal("2026120107", ui.Main.TableID);
+                ui.Paint();
+
+                List<DataTable> served = Served("2026-12-01", "7", "18");
+                DataRow request = served[1].Select("LINEID='10A1B141007'")[0];
+                Assert.Equal("L10A1B141007", request["CONTENT_TYPE"]);
+                // The DBID consist QB001 holds three for 上海, one for 南京 and two for 本站; its
+                // arrival (3201) ends at 09:30 and gives the stream its time.
+                DataRow stream = served[5].Select("STREAM_ID='L10A1B141007'")[0];
+                Assert.Equal("上海/3.南京/1.本站/2.", stream["DETAIL"]);
+                Assert.Equal(new DateTime(2026, 12, 1, 9, 30, 0), stream["TIME"]);
+                // The request carried from the night arrives at 08:10 in this table.
+                Assert.Equal(new DateTime(2026, 12, 1, 8, 10, 0), served[5].Select("STREAM_ID='L10A2B241011'")[0]["TIME"]);
+                // The departure job's consist is taken off at its end.
+                Assert.Equal("上海/2.南京/1.", served[5].Select("LINE_ID='320202140041020'")[0]["DETAIL"]);
+
+                // A repaint reads the published counts back.
+                ui.Paint();
+                Assert.Equal(served[5].Rows.Count, Served("2026-12-01", "7", "18")[5].Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void DraggingPansTheChartWithinTheScrollRange()
+        {
+            using (Ui ui = new Ui())
+            {
+                ZD_JSZYB chart = ui.Chart;
+                Drag(chart.cData, new Point(100, 100), new Point(40, 70));
+                Assert.Equal(new Point(-60, -30), chart.cData.Location);
+                Assert.Equal(new Point(0, -30), chart.cHead.Location);
+                Assert.Equal(new Point(-60, 0), chart.cTime.Location);
+
+                // Past the start the bars stop at 0.
+                Drag(chart.cData, new Point(10, 10), new Point(500, 500));
+                Assert.Equal(new Point(0, 0), chart.cData.Location);
+            }
+        }
+
+        private static void Drag(Control c, Point from, Point to)
+        {
+            Raise(c, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
+            Raise(c, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
+            Raise(c, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
+        }
+
+        private static void Raise(Control c, string handler, MouseEventArgs e)
+        {
+            typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e });
+        }
+
+        [Fact]
+        public void RefreshRepaintsTheChart()
+        {
+            using (Ui ui = new Ui())
+            {
+                bool invalidated = false;
+                ui.Chart.cData.Invalidated += delegate { invalidated = true; };
+                Ui.Click(ui.Main, "tsbOpen");
+                Assert.True(invalidated);
+            }
+        }
+    }
+}

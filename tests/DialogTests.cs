@@ -1,0 +1,143 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Ixvonix.Client.AppPages_ZD;
+using Xunit;
+
+namespace ZD.Tests
+{
+    public class DialogTests
+    {
+        private static readonly DateTime Day = new DateTime(2026, 12, 1);
+
+        [Fact]
+        public void TrainArrivalsWithoutAWorkZoneWarnsAndOpensTheZoneSelector()
+        {
+            using (Ui ui = new Ui())
+            {
+                bool opened = false;
+                ui.When<ZD_SelectWorkZone>(f => { opened = true; Ui.Click(f, "btnCancel"); });
+                Ui.Click(ui.Main, "tsbDF");
+                Assert.Contains(ui.Messages, m => m.Contains("请先选择工作区"));
+                Assert.True(opened);
+            }
+        }
+
+        [Fact]
+        public void ANewArrivalIsSavedAndTheChartStillPaints()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.ChooseZone(Day, 0);
+                ui.When<ZD_LCJF>(f =>
+                {
+                    Ui.Click(f, "btnNEW");
+                    Ui.Get<TextBox>(f, "tbCC").Text = "41099";
+                    Ui.Get<ComboBox>(f, "cbDF").SelectedIndex = 0;
+                    Ui.Get<ComboBox>(f, "cbFX").SelectedIndex = 0;
+                    Ui.Get<ComboBox>(f, "cbGD").SelectedIndex = 1;
+                    Ui.Get<DateTimePicker>(f, "dtpTime").Value = new DateTime(2026, 12, 1, 16, 0, 0);
+                    Ui.Click(f, "btnSave");
+                    Ui.Click(f, "btnOK");
+                });
+                Ui.Click(ui.Main, "tsbDF");
+                Assert.Contains(ui.Messages, m => m.Contains("数据保存成功"));
+
+                DataRow saved = ChartTests.Served("2026-12-01", "7", "18")[1].Select("PK='Z01202612010710A1B241099'").Single();
+                Assert.Equal("10A1B241099", saved["LINEID"]);
+                Assert.Equal("DBID", saved["CONTENT_TYPE"]);
+                ui.Paint();
+            }
+        }
+
+        [Fact]
+        public void ChangingAPublishedArrivalsCountSavesItsStream()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.ChooseZone(Day, 0);
+                ui.When<ZD_LCJF>(f =>
+                {
+                    ListView list = Ui.Get<ListView>(f, "lvZD");
+                    list.Items.Cast<ListViewItem>().Single(i => i.Text == "41015").Selected = true;
+                    TableLayoutPanel counts = Ui.Get<TableLayoutPanel>(f, "tlp");
+                    Assert.Equal("4", counts.Controls["南京"].Text);
+                    counts.Controls["南京"].Text = "5";
+                    Ui.Click(f, "btnCLOK");
+                    Ui.Click(f, "btnCancel");
+                });
+                Ui.Click(ui.Main, "tsbDF");
+                Assert.Contains(ui.Messages, m => m.Contains("车流数据存储成功"));
+                Assert.Equal("南京/5.杭州/1.本站/2.", ChartTests.Served("2026-12-01", "7", "18")[5].Select("STREAM_ID='L10A1B341015'")[0]["DETAIL"]);
+            }
+        }
+
+        [Fact]
+        public void EngineJobsAreClippedToTheShiftAndSaved()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.ChooseZone(Day, 0);
+                ui.When<ZD_JCDT>(f =>
+                {
+                    ListView list = Ui.Get<ListView>(f, "lvDJDT");
+                    // Starts before the 07:00 shift start: listed from the start with its type name.
+                    AddJob(f, new DateTime(2026, 12, 1, 6, 30, 0), new DateTime(2026, 12, 1, 7, 45, 0));
+                    ListViewItem early = list.Items[list.Items.Count - 1];
+                    Assert.Equal("12-01 07:00", early.Text);
+                    Assert.Equal("调车作业", early.SubItems[2].Text);
+                    // Ends after the shift's end (18:00 as the dialog gets it): listed up to it.
+                    AddJob(f, new DateTime(2026, 12, 1, 17, 30, 0), new DateTime(2026, 12, 1, 19, 30, 0));
+                    Assert.Equal("12-01 18:00", list.Items[list.Items.Count - 1].SubItems[1].Text);
+                    Ui.Click(f, "btnOK");
+                });
+                Ui.Click(ui.Main, "tsbJC");
+
+                DataRow[] jobs = ChartTests.Served("2026-12-01", "7", "18")[1].Select("TYPE='3203' and BZ='J1'", "START_TIME");
+                Assert.Equal(2, jobs.Length);
+                Assert.Equal(new DateTime(2026, 12, 1, 7, 0, 0), jobs[0]["START_TIME"]);
+                Assert.Equal(new DateTime(2026, 12, 1, 18, 0, 0), jobs[1]["END_TIME"]);
+                Assert.Equal("D1", jobs[0]["POSITION1"]);
+                ui.Paint();
+            }
+        }
+
+        private static void AddJob(ZD_JCDT f, DateTime start, DateTime end)
+        {
+            Ui.Click(f, "btnNew");
+            Ui.Get<DateTimePicker>(f, "dtpStart").Value = start;
+            Ui.Get<DateTimePicker>(f, "dtpEnd").Value = end;
+            Ui.Get<ComboBox>(f, "cbType").SelectedItem = "调车作业";
+            Ui.Get<ComboBox>(f, "cbDJ").SelectedIndex = 0;
+            Ui.Get<TextBox>(f, "tbCC").Text = "J1";
+            Ui.Click(f, "btnSave");
+        }
+
+        [Fact]
+        public void HandingOverCarriesTheEndCountsAndOpenJobsToTheNextShift()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.ChooseZone(Day, 0);
+                ui.Paint();
+                ui.When<ZD_GB>(f => Ui.Click(f, "btnOK"));
+                Ui.Click(ui.Main, "tsbSave");
+                Assert.Contains(ui.Messages, m => m.Contains("数据保存成功"));
+
+                ui.ChooseZone(Day, 1);
+                Assert.Equal("2026120119", ui.Main.TableID);
+                DataTable prev = ui.Main.DtPrev;
+                Assert.True(prev.Rows.Cast<DataRow>().All(r => (string)r["TABLEID"] == "2026120107"));
+                // Start 上海/5.南京/3.本站/1.; arrivals add 上海/2.本站/4. (carried in), 上海/3.南京/1.本站/2.
+                // and 南京/4.杭州/1.本站/2.; departures take off 上海/2.南京/1. and 南京/2.
+                Assert.Equal("上海/8.南京/5.本站/9.杭州/1.", prev.Select("POSITION='CL'").Single()["DETAIL"]);
+                // 41031 has not arrived; 41040's departure job is done but its train leaves later.
+                Assert.Equal(new[] { "10 41031 B2 L10A1B241031", "3202 41040 B2 " },
+                    prev.Select("POSITION<>'CL'", "TYPE").Select(r => r["TYPE"] + " " + r["CONTENT"] + " " + r["POSITION"] + " " + r["DETAIL"]));
+                Assert.Equal("上海/1.本站/2.", ui.Main.DtStream.Select("STREAM_ID='L10A1B241031'").Single()["DETAIL"]);
+                ui.Paint();
+            }
+        }
+    }
+}
