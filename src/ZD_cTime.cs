@@ -53,7 +53,7 @@ namespace Ixvonix.Client.AppPages_ZD
             this.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
             InitializeComponent();
             // As wide as the track header plus the grid that ZD_cDATA builds for the same hours.
-            this.Size = new Size(headWidth + this.zdDistance + (etime - stime) * 6 * this.zdDistance + 20, 60);
+            this.Size = new Size(headX() + this.zdDistance + (etime - stime) * 6 * this.zdDistance + 20, 60);
         }
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -64,9 +64,8 @@ namespace Ixvonix.Client.AppPages_ZD
             int hours = etime >= stime ? etime - stime : etime + 24 - stime;
             for (int q = 0; q <= hours; q++)
             {
-                // Each hour mark stands over the grid's hour line, past pGS as the font scales it from
-                // the designer's 6x12.
-                int x = (int)Math.Round(headWidth * this.CurrentAutoScaleDimensions.Width / 6F) + this.zdDistance + 6 * q * this.zdDistance;
+                // Each hour mark stands over the grid's hour line.
+                int x = headX() + this.zdDistance + 6 * q * this.zdDistance;
                 g.DrawLine(p, x, 30, x, 60);
                 g.DrawString(((stime + q) % 24).ToString(), new Font("Arial", 10), Brushes.Black, new PointF(x - 8, 10));
                 if (q < hours)
@@ -78,6 +77,14 @@ namespace Ixvonix.Client.AppPages_ZD
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Where the grid starts: past pGS, as the font scales it from the designer's 6x12.
+        /// </summary>
+        private int headX()
+        {
+            return (int)Math.Round(headWidth * this.CurrentAutoScaleDimensions.Width / 6F);
         }
     }
 }

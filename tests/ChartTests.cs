@@ -36,7 +36,8 @@ namespace ZD.Tests
                 Assert.Equal(rows * Convert.ToInt32(Srv.Configuration["zdHight"]) + 20, ui.Chart.cData.Height);
                 Assert.Equal(ui.Chart.cData.Height, ui.Chart.cHead.Height);
                 Assert.Equal(220, ui.Chart.cHead.Width);
-                Assert.Equal(220 + ui.Chart.cData.Width, ui.Chart.cTime.Width);
+                // The time strip spans the track header panel and the grid.
+                Assert.Equal(Ui.Get<Panel>(ui.Chart, "pGS").Width + ui.Chart.cData.Width, ui.Chart.cTime.Width);
                 Assert.NotNull(Ui.Get<ToolStripButton>(ui.Main, "tsbOK").Image);
                 ui.Paint();
             }
