@@ -395,7 +395,7 @@ namespace Ixvonix.Client.AppPages_ZD
         {
             if (tslGZQ.Text != "当前工作区：无")
             {
-                ZD_JCDT frm = new ZD_JCDT(this,tableID, dtBody,dtZDGS,dtZDLX,workDate,stime,etime);
+                ZD_JCDT frm = new ZD_JCDT(this,tableID, dtBody,dtZDGS,dtZDLX,workDate,stime,(etime + 1) % 24);
                 // Unlike train arrivals, the chart repaints only when this dialog returns OK.
                 if (frm.ShowDialog() == DialogResult.OK)
                 {

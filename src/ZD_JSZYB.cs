@@ -67,8 +67,8 @@ namespace Ixvonix.Client.AppPages_ZD
             SetStyle(ControlStyles.AllPaintingInWmPaint, true);
             SetStyle(ControlStyles.UserPaint, true);
             SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
-            // Every invalidation puts cData back at off, which this class leaves at (0,0). The
-            // scroll bar values are not reset with it.
+            // Every invalidation puts cData back at off, the scroll offset the scroll bars last
+            // gave it.
             cData.Invalidated += new InvalidateEventHandler(cData_Invalidated);
             cData.MouseDown += new MouseEventHandler(cData_MouseDown);
             cData.MouseMove += new MouseEventHandler(cData_MouseMove);
@@ -139,6 +139,7 @@ namespace Ixvonix.Client.AppPages_ZD
             // The track header follows only vertical scrolling and the grid follows both, so rows
             // stay lined up.
             cHead.Location = new Point(0,0) - new Size(0,vScrollBar.Value);
+            off = new Size(-hScrollBar.Value, -vScrollBar.Value);
             cData.Location = new Point(0, 0) - new Size(hScrollBar.Value, vScrollBar.Value);
         }
         private void hScrollBar_ValueChanged(object sender, EventArgs e)
@@ -146,6 +147,7 @@ namespace Ixvonix.Client.AppPages_ZD
             // The time strip follows only horizontal scrolling, so hour columns stay lined up with
             // the grid.
             cTime.Location = new Point(0, 0) - new Size(hScrollBar.Value, 0);
+            off = new Size(-hScrollBar.Value, -vScrollBar.Value);
             cData.Location = new Point(0, 0) - new Size(hScrollBar.Value, vScrollBar.Value);
         }
         #endregion

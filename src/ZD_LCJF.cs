@@ -194,13 +194,13 @@ namespace Ixvonix.Client.AppPages_ZD
                         ListViewItem lvi = new ListViewItem(dr["BZ"].ToString());
                         lvi.SubItems.Add(dr["TYPE"].ToString() == "10" ? "D" : "F");
 
-                        // POSITION1 and POSITION2 must match a PK in dtZDGS. Otherwise drgs[0]
-                        // throws.
+                        // POSITION1 must match a PK in dtZDGS. Otherwise drgs[0] throws. A
+                        // POSITION2 that matches none, as on the 3202 rows of 机车动态, leaves 股道 empty.
                         DataRow[] drgs = dtZDGS.Select("PK='" + dr["POSITION1"].ToString() + "'");
                         lvi.SubItems.Add(drgs[0]["TEXT"].ToString());
 
                         drgs = dtZDGS.Select("PK='" + dr["POSITION2"].ToString() + "'");
-                        lvi.SubItems.Add(drgs[0]["REFLECT"].ToString());
+                        lvi.SubItems.Add(drgs.Length > 0 ? drgs[0]["REFLECT"].ToString() : "");
 
                         lvi.SubItems.Add(((DateTime)dr["START_TIME"]).ToString("MM-dd HH:mm"));
 

@@ -1091,14 +1091,21 @@ namespace Ixvonix.Client.AppPages_ZD
                                                 }
                                             }
                                             //写入问路发布对应关系还原
-                                            DataRow drPost = dtStream.Select("STREAM_ID='" + drs[0]["CONTENT_TYPE"].ToString() + "'")[0];
-                                            if (drPost["TIME"] == DBNull.Value)
+                                            try
                                             {
-                                                drPost["TIME"] = dr["END_TIME"];
-                                                DataTable dt52 = dtStream.Clone();
-                                                dt52.ImportRow(drPost);
-                                                dtStream.AcceptChanges();
-                                                Srv.bcf.Save("zdMgr", Srv.OnlineUser.StationCode, "", dt52);
+                                                DataRow drPost = dtStream.Select("STREAM_ID='" + drs[0]["CONTENT_TYPE"].ToString() + "'")[0];
+                                                if (drPost["TIME"] == DBNull.Value)
+                                                {
+                                                    drPost["TIME"] = dr["END_TIME"];
+                                                    DataTable dt52 = dtStream.Clone();
+                                                    dt52.ImportRow(drPost);
+                                                    dtStream.AcceptChanges();
+                                                    Srv.bcf.Save("zdMgr", Srv.OnlineUser.StationCode, "", dt52);
+                                                }
+                                            }
+                                            catch (Exception ep)
+                                            {
+                                                string lll = drs[0]["PK"].ToString();
                                             }
                                             //写入问路发布对应关系还原
                                             g.DrawLine(p_blue, new PointF(ax_1 + xwidth, ct_1), new PointF(bx + xwidth, ct_1));
@@ -1141,11 +1148,17 @@ namespace Ixvonix.Client.AppPages_ZD
                                         if (dr["TYPE"].ToString() == "3202") //发车
                                         {
                                             string ctPos = dr["POSITION2"].ToString();
-                                            // Unlike the non-wrapping branch, this lookup is not
-                                            // inside a try. A POSITION2 that is not in dicGS
-                                            // throws here.
-                                            float ct_1 = dicGS[ctPos] + zdHight / 2;
-                                            g.DrawLine(p_hong, new PointF(bx + xwidth, maxh), new PointF(bx + xwidth, ct_1));
+                                            // As in the non-wrapping branch, a POSITION2 that is
+                                            // not in dicGS only skips the line.
+                                            try
+                                            {
+                                                float ct_1 = dicGS[ctPos] + zdHight / 2;
+                                                g.DrawLine(p_hong, new PointF(bx + xwidth, maxh), new PointF(bx + xwidth, ct_1));
+                                            }
+                                            catch (Exception e1)
+                                            {
+                                                Console.WriteLine(ctPos);
+                                            }
 
                                             if (dr["CONTENT_TYPE"].ToString() == "GJH")
                                             {

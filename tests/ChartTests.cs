@@ -92,6 +92,37 @@ namespace ZD.Tests
         }
 
         [Fact]
+        public void PaintingTheNightShiftSkipsAnUnpublishedArrivalAndADepartureWithoutTrack()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.ChooseZone(Day, 1);
+                ui.When<ZD_LCJF>(f =>
+                {
+                    Ui.Click(f, "btnNEW");
+                    Ui.Get<TextBox>(f, "tbCC").Text = "41071";
+                    Ui.Get<DateTimePicker>(f, "dtpTime").Value = new DateTime(2026, 12, 1, 20, 0, 0);
+                    Ui.Click(f, "btnSave");
+                    Ui.Click(f, "btnOK");
+                });
+                Ui.Click(ui.Main, "tsbDF");
+                ui.When<ZD_JCDT>(f =>
+                {
+                    DialogTests.AddJob(f, new DateTime(2026, 12, 1, 20, 10, 0), new DateTime(2026, 12, 1, 20, 40, 0), "接车作业", 0, "41071", "1001/1/2");
+                    DialogTests.AddJob(f, new DateTime(2026, 12, 1, 20, 0, 0), new DateTime(2026, 12, 1, 20, 30, 0), "发车作业", 1, "41060", "//");
+                    Ui.Click(f, "btnOK");
+                });
+                Ui.Click(ui.Main, "tsbJC");
+                ui.Paint();
+
+                DataTable body = Served("2026-12-01", "19", "6")[1];
+                Assert.Single(body.Select("BZ='41071' and TYPE='10'"));
+                Assert.Single(body.Select("BZ='41071' and TYPE='3201'"));
+                Assert.Single(body.Select("BZ='41060' and TYPE='3202'"));
+            }
+        }
+
+        [Fact]
         public void DraggingPansTheChartWithinTheScrollRange()
         {
             using (Ui ui = new Ui())
@@ -125,10 +156,16 @@ namespace ZD.Tests
         {
             using (Ui ui = new Ui())
             {
+                ZD_JSZYB chart = ui.Chart;
                 bool invalidated = false;
-                ui.Chart.cData.Invalidated += delegate { invalidated = true; };
+                chart.cData.Invalidated += delegate { invalidated = true; };
+                Drag(chart.cData, new Point(100, 100), new Point(40, 70));
                 Ui.Click(ui.Main, "tsbOpen");
                 Assert.True(invalidated);
+                // The grid stays where the drag left it, under the time strip and beside the header.
+                Assert.Equal(new Point(-60, -30), chart.cData.Location);
+                Assert.Equal(chart.cData.Left, chart.cTime.Left);
+                Assert.Equal(chart.cData.Top, chart.cHead.Top);
             }
         }
     }

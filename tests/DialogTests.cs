@@ -87,31 +87,62 @@ namespace ZD.Tests
                     ListViewItem early = list.Items[list.Items.Count - 1];
                     Assert.Equal("12-01 07:00", early.Text);
                     Assert.Equal("调车作业", early.SubItems[2].Text);
-                    // Ends after the shift's end (18:00 as the dialog gets it): listed up to it.
+                    // Ends after the shift's end at 19:00: listed up to it.
                     AddJob(f, new DateTime(2026, 12, 1, 17, 30, 0), new DateTime(2026, 12, 1, 19, 30, 0));
-                    Assert.Equal("12-01 18:00", list.Items[list.Items.Count - 1].SubItems[1].Text);
+                    Assert.Equal("12-01 19:00", list.Items[list.Items.Count - 1].SubItems[1].Text);
+                    // Inside the shift's last hour: kept whole.
+                    AddJob(f, new DateTime(2026, 12, 1, 18, 10, 0), new DateTime(2026, 12, 1, 18, 40, 0));
                     Ui.Click(f, "btnOK");
                 });
                 Ui.Click(ui.Main, "tsbJC");
 
                 DataRow[] jobs = ChartTests.Served("2026-12-01", "7", "18")[1].Select("TYPE='3203' and BZ='J1'", "START_TIME");
-                Assert.Equal(2, jobs.Length);
+                Assert.Equal(3, jobs.Length);
                 Assert.Equal(new DateTime(2026, 12, 1, 7, 0, 0), jobs[0]["START_TIME"]);
-                Assert.Equal(new DateTime(2026, 12, 1, 18, 0, 0), jobs[1]["END_TIME"]);
+                Assert.Equal(new DateTime(2026, 12, 1, 19, 0, 0), jobs[1]["END_TIME"]);
+                Assert.Equal(new DateTime(2026, 12, 1, 18, 40, 0), jobs[2]["END_TIME"]);
                 Assert.Equal("D1", jobs[0]["POSITION1"]);
                 ui.Paint();
             }
         }
 
-        private static void AddJob(ZD_JCDT f, DateTime start, DateTime end)
+        public static void AddJob(ZD_JCDT f, DateTime start, DateTime end, string type = "调车作业", int engine = 0, string train = "J1", string plan = "//")
         {
             Ui.Click(f, "btnNew");
             Ui.Get<DateTimePicker>(f, "dtpStart").Value = start;
             Ui.Get<DateTimePicker>(f, "dtpEnd").Value = end;
-            Ui.Get<ComboBox>(f, "cbType").SelectedItem = "调车作业";
-            Ui.Get<ComboBox>(f, "cbDJ").SelectedIndex = 0;
-            Ui.Get<TextBox>(f, "tbCC").Text = "J1";
+            Ui.Get<ComboBox>(f, "cbType").SelectedItem = type;
+            Ui.Get<ComboBox>(f, "cbDJ").SelectedIndex = engine;
+            Ui.Get<TextBox>(f, "tbCC").Text = train;
+            string[] hooks = plan.Split('/');
+            Ui.Get<TextBox>(f, "tbGJH").Text = hooks[0];
+            Ui.Get<TextBox>(f, "tbGS").Text = hooks[1];
+            Ui.Get<TextBox>(f, "tbGE").Text = hooks[2];
             Ui.Click(f, "btnSave");
+        }
+
+        [Fact]
+        public void TrainArrivalsListADepartureJobThatNamesNoTrack()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.ChooseZone(Day, 0);
+                ui.When<ZD_JCDT>(f =>
+                {
+                    AddJob(f, new DateTime(2026, 12, 1, 17, 15, 0), new DateTime(2026, 12, 1, 17, 45, 0), "发车作业", 0, "41060", "1001/11/12");
+                    Ui.Click(f, "btnOK");
+                });
+                Ui.Click(ui.Main, "tsbJC");
+                ListViewItem[] listed = null;
+                ui.When<ZD_LCJF>(f =>
+                {
+                    listed = Ui.Get<ListView>(f, "lvZD").Items.Cast<ListViewItem>().ToArray();
+                    Ui.Click(f, "btnCancel");
+                });
+                Ui.Click(ui.Main, "tsbDF");
+                Assert.Equal(7, listed.Length);
+                Assert.Equal(new[] { "41060", "F", "01调", "" }, listed.Single(i => i.Text == "41060").SubItems.Cast<ListViewItem.ListViewSubItem>().Take(4).Select(s => s.Text));
+            }
         }
 
         [Fact]
