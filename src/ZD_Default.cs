@@ -361,6 +361,7 @@ namespace Ixvonix.Client.AppPages_ZD
                 // work until a zone is chosen again.
                 tslGZQ.Text = "当前工作区：" + "无";
             }
+            frm.Dispose();
         }
         /// <summary>
         /// 到发
@@ -380,6 +381,7 @@ namespace Ixvonix.Client.AppPages_ZD
                     formJSZYB.cData.DtBody = dtBody;
                 }
                 formJSZYB.cData.Invalidate();
+                frm.Dispose();
             }
             else
             {
@@ -402,6 +404,7 @@ namespace Ixvonix.Client.AppPages_ZD
                     formJSZYB.cData.DtBody = dtBody;
                     formJSZYB.cData.Invalidate();
                 }
+                frm.Dispose();
             }
             else
             {
@@ -422,6 +425,7 @@ namespace Ixvonix.Client.AppPages_ZD
                     formJSZYB.cData.DtBody = dtBody;
                     formJSZYB.cData.Invalidate();
                 }
+                frm.Dispose();
             }
             else
             {

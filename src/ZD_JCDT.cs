@@ -178,10 +178,11 @@ namespace Ixvonix.Client.AppPages_ZD
             else
             {
                 MessageBox.Show("数据保存失败！\r\n"+r.Text);
+                return;
             }
             
-            // The merge and AcceptChanges run whatever r.Status is. Once accepted, the merged rows
-            // count as unchanged in dtBody.
+            // The merge and AcceptChanges run only after a save the server took. Once accepted, the
+            // merged rows count as unchanged in dtBody.
             this.dtBody.Merge(this.dtBody_update);
             this.dtBody.AcceptChanges();
             mainf.DtBody = this.dtBody;
@@ -218,10 +219,10 @@ namespace Ixvonix.Client.AppPages_ZD
         {
             if((string)dtpStart.Tag == "NEW")
             {
-                // This branch covers an entry that starts before the shift and ends inside it. The
-                // stored start is clipped to workstart. For a 08:00 shift start, 07:30–09:00 is
-                // kept as 08:00–09:00.
-                if(dtpStart.Value<this.workstart && dtpEnd.Value<this.workend && dtpEnd.Value>this.workstart)
+                // This branch covers an entry that starts at or before the shift and ends inside it
+                // or after it. The stored start is clipped to workstart and the end to workend. For
+                // a 08:00 shift start, 07:30–09:00 is kept as 08:00–09:00.
+                if(dtpStart.Value<=this.workstart && dtpEnd.Value>this.workstart)
                 {
                     DataRow dr = dtBody_update.NewRow();
                     // lstType[...] and lstDJ[...] throw ArgumentOutOfRangeException when no type
@@ -229,16 +230,16 @@ namespace Ixvonix.Client.AppPages_ZD
                     dr["PK"] = Srv.OnlineUser.StationCode +
                         tableid + lstType[this.cbType.SelectedIndex] +
                         lstDJ[this.cbDJ.SelectedIndex] +
-                        dtpStart.Value.ToString("HHmi") +
+                        dtpStart.Value.ToString("HHmm") +
                         tbCC.Text;
                     dr["ZMLM"] = Srv.OnlineUser.StationCode;
                     dr["TABLEID"] = tableid;
                     dr["LINEID"] = lstType[this.cbType.SelectedIndex] +
                         lstDJ[this.cbDJ.SelectedIndex] +
-                        dtpStart.Value.ToString("HHmi") + tbCC.Text;
+                        dtpStart.Value.ToString("HHmm") + tbCC.Text;
                     dr["TYPE"] = lstType[this.cbType.SelectedIndex];
                     dr["START_TIME"] = workstart;
-                    dr["END_TIME"] = dtpEnd.Value;
+                    dr["END_TIME"] = dtpEnd.Value > workend ? workend : dtpEnd.Value;
                     dr["CONTENT_TYPE"] = "GJH";
                     dr["CONTENT_ID"] = tbGJH.Text + "/" + tbGS.Text + "/" + tbGE.Text;
                     // POSITION1 is chosen in fallback order: the DJ row for the chosen engine,
@@ -265,7 +266,7 @@ namespace Ixvonix.Client.AppPages_ZD
 
                     ListViewItem lvi = new ListViewItem();
                     lvi.Text = this.workstart.ToString("MM-dd HH:mm");
-                    lvi.SubItems.Add(dtpEnd.Value.ToString("MM-dd HH:mm"));
+                    lvi.SubItems.Add(((DateTime)dr["END_TIME"]).ToString("MM-dd HH:mm"));
                     DataRow[] drlx = dtZDLX.Select("PK='"+ lstType[this.cbType.SelectedIndex]+"'");
                     if(drlx.Length>0)
                     {
@@ -313,19 +314,19 @@ namespace Ixvonix.Client.AppPages_ZD
                     lvi.Tag = ldr;
                     this.lvDJDT.Items.Add(lvi);
                 }
-                else if (dtpEnd.Value > this.workend && dtpStart.Value < this.workend && dtpStart.Value > this.workstart)
+                else if (dtpEnd.Value >= this.workend && dtpStart.Value < this.workend && dtpStart.Value > this.workstart)
                 {
                     DataRow dr = dtBody_update.NewRow();
                     dr["PK"] = Srv.OnlineUser.StationCode +
                         tableid + lstType[this.cbType.SelectedIndex] +
                         lstDJ[this.cbDJ.SelectedIndex] +
-                        dtpStart.Value.ToString("HHmi") +
+                        dtpStart.Value.ToString("HHmm") +
                         tbCC.Text;
                     dr["ZMLM"] = Srv.OnlineUser.StationCode;
                     dr["TABLEID"] = tableid;
                     dr["LINEID"] = lstType[this.cbType.SelectedIndex]+
                         lstDJ[this.cbDJ.SelectedIndex]+
-                        dtpStart.Value.ToString("HHmi") + tbCC.Text;
+                        dtpStart.Value.ToString("HHmm") + tbCC.Text;
                     dr["TYPE"] = lstType[this.cbType.SelectedIndex];
                     dr["START_TIME"] = dtpStart.Value;
                     dr["END_TIME"] = workend;
@@ -402,13 +403,13 @@ namespace Ixvonix.Client.AppPages_ZD
                     dr["PK"] = Srv.OnlineUser.StationCode +
                         tableid + lstType[this.cbType.SelectedIndex] +
                         lstDJ[this.cbDJ.SelectedIndex] +
-                        dtpStart.Value.ToString("HHmi") +
+                        dtpStart.Value.ToString("HHmm") +
                         tbCC.Text;
                     dr["ZMLM"] = Srv.OnlineUser.StationCode;
                     dr["TABLEID"] = tableid;
                     dr["LINEID"] = lstType[this.cbType.SelectedIndex] +
                         lstDJ[this.cbDJ.SelectedIndex] +
-                        dtpStart.Value.ToString("HHmi") + tbCC.Text;
+                        dtpStart.Value.ToString("HHmm") + tbCC.Text;
                     dr["TYPE"] = lstType[this.cbType.SelectedIndex];
                     dr["START_TIME"] = dtpStart.Value;
                     dr["END_TIME"] = dtpEnd.Value;

@@ -74,14 +74,19 @@ namespace Ixvonix.Client.AppPages_ZD
             cData.MouseMove += new MouseEventHandler(cData_MouseMove);
             cData.MouseUp += new MouseEventHandler(cData_MouseUp);
             this.pDATA.Controls.Add(cData);
-            // The range is the grid size less the screen size plus room for the fixed panels: a
-            // 3000-wide grid on a 1920 screen gives 1321. A grid smaller than the screen gives a
-            // negative value.
-            vScrollBar.Maximum = cData.Height - Screen.PrimaryScreen.Bounds.Height + 155;
-            hScrollBar.Maximum = cData.Width - Screen.PrimaryScreen.Bounds.Width +241;
+            this.pDATA.Resize += new EventHandler(pDATA_Resize);
+            pDATA_Resize(pDATA, EventArgs.Empty);
         }
         #endregion
         #region 创新
+        private void pDATA_Resize(object sender, EventArgs e)
+        {
+            // The range is the part of the grid that the panel can't show beside and above the
+            // scroll bars: a 3000-wide grid in a panel showing 1679 gives 1321. A grid that the
+            // panel shows whole gives 0.
+            vScrollBar.Maximum = Math.Max(0, cData.Height - pDATA.ClientSize.Height + hScrollBar.Height);
+            hScrollBar.Maximum = Math.Max(0, cData.Width - pDATA.ClientSize.Width + vScrollBar.Width);
+        }
         private void cData_MouseUp(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)

@@ -254,6 +254,11 @@ namespace Ixvonix.Client.AppPages_ZD
 
             lvZD.Enabled = false;
 
+            // A placeholder left by a New that was not saved gives way to this one.
+            if (tbCC.Tag != null && "NEW".Equals(cbFX.Tag))
+            {
+                lvZD.Items.Remove((ListViewItem)cbDF.Tag);
+            }
             tbCC.Tag = dtBody_update.NewRow();
 
             ListViewItem lvi = new ListViewItem();
@@ -283,11 +288,17 @@ namespace Ixvonix.Client.AppPages_ZD
             else
             {
                 MessageBox.Show("数据保存失败！\r\n" + rs.Text);
+                return;
             }
 
             // Saved rows are merged back into dtBody and accepted, so the caller's copy shows them
-            // as unchanged.
-            dtBody.Merge(dtBody_update);
+            // as unchanged. A changed row is dtBody's own already, so only the new rows are merged.
+            // A refused save leaves the dialog open with its changes.
+            DataTable added = dtBody_update.GetChanges(DataRowState.Added);
+            if (added != null)
+            {
+                dtBody.Merge(added);
+            }
             dtBody.AcceptChanges();
             mainf.DtBody = dtBody;
 
@@ -332,6 +343,7 @@ namespace Ixvonix.Client.AppPages_ZD
                 }
 
                 dtBody_update.Rows.Add(dr);
+                ((ListViewItem)cbDF.Tag).Tag = new List<DataRow> { dr, null };
             }
             else
             {
@@ -343,10 +355,14 @@ namespace Ixvonix.Client.AppPages_ZD
                 dr["BZ"] = tbCC.Text;
 
                 // The edited row is copied into a one-row clone and merged into dtBody_update, so
-                // only changed or new rows are sent on OK.
+                // only changed or new rows are sent on OK. A new row is there already and is
+                // changed in place.
                 DataTable ndt = dtBody_update.Clone();
                 ndt.ImportRow(dr);
-                dtBody_update.Merge(ndt);
+                if (dr.Table != dtBody_update)
+                {
+                    dtBody_update.Merge(ndt);
+                }
             }
 
             ListViewItem lvi = (ListViewItem)cbDF.Tag;
@@ -421,8 +437,9 @@ namespace Ixvonix.Client.AppPages_ZD
         {
             if (lvZD.SelectedItems.Count > 0)
             {
-                // Every count box is reset to 0 first, so counts from the previously selected
-                // train never carry over when the new one has no stream row or lists fewer names.
+                // Every count box is reset to 0 first, and the boxes belong to no train, so counts
+                // from the previously selected train never carry over when the new one has no stream
+                // row or lists fewer names.
                 for (int i = 0; i < tlp.Controls.Count; i++)
                 {
                     if (tlp.Controls[i] is TextBox)
@@ -430,6 +447,7 @@ namespace Ixvonix.Client.AppPages_ZD
                         ((TextBox)tlp.Controls[i]).Text = "0";
                     }
                 }
+                tlp.Tag = null;
 
                 DataRow dr = ((List<DataRow>)lvZD.SelectedItems[0].Tag)[0];
 

@@ -148,8 +148,8 @@ namespace Ixvonix.Client.AppPages_ZD
            
             // Width is one leading zdDistance margin plus six columns per hour. For example,
             // zdDistance 10, stime 8 and etime 12 give 10 + 4 * 60 = 250, and the control becomes
-            // 270 wide with the 20-pixel pad.
-            int width = this.zdDistance + (etime - stime) * 6 * this.zdDistance;
+            // 270 wide with the 20-pixel pad. A shift crossing midnight adds 24, as in OnPaint.
+            int width = this.zdDistance + (etime >= stime ? etime - stime : etime + 24 - stime) * 6 * this.zdDistance;
             float height = 0;
             int xwidth = this.zdDistance;
             DataRow[] drPar = dtGS.Select("stationcode='" + Srv.OnlineUser.StationCode + "' and tabletype='Table' and (Parentid is null or Parentid ='')");
@@ -886,7 +886,7 @@ namespace Ixvonix.Client.AppPages_ZD
                                             }
                                             catch (Exception ep2)
                                             {
-                                                string lll = drs[0]["PK"].ToString();
+                                                string lll = drgowz[0]["PK"].ToString();
                                             }
                                             //写入发布对应关系
                                         }
@@ -1136,7 +1136,7 @@ namespace Ixvonix.Client.AppPages_ZD
                                             }
                                             catch (Exception ep1)
                                             {
-                                                string lll = drs[0]["PK"].ToString();
+                                                string lll = drgowz[0]["PK"].ToString();
                                             }
                                             g.DrawString(drgowz[0]["CONTENT"].ToString(), new Font("宋体", 10), p_blue.Brush, new PointF(gowzx, gowzy));
                                             g.DrawLine(p_blue, new PointF(gowzx + xwidth, gowzy), new PointF(bx + xwidth, gowzy));
@@ -1281,9 +1281,9 @@ namespace Ixvonix.Client.AppPages_ZD
             if (dtPrev.Rows.Count > 0)
             {
                 // Vehicle counts are rebuilt on every paint. First every LL or LLE line name
-                // starts at 0. Then they are overwritten with the starting counts from the dtPrev
-                // row whose POSITION is 'CL'. Its DETAIL uses the same "name/count." format as a
-                // stream row.
+                // starts at 0 (lines that share a name share its count). Then they are overwritten
+                // with the starting counts from the dtPrev row whose POSITION is 'CL'. Its DETAIL
+                // uses the same "name/count." format as a stream row.
                 dicCL.Clear();
                 DataRow[] drLl = dtGS.Select("STATUS='LL' or STATUS='LLE'", "TABLELEVEL");
                 // dtPrev must contain a 'CL' row whenever it has any rows. Every name in its
@@ -1294,7 +1294,7 @@ namespace Ixvonix.Client.AppPages_ZD
                 {
                     foreach (DataRow d in drLl)
                     {
-                        dicCL.Add(d["TEXT"].ToString().Split(' ')[0], 0);
+                        dicCL[d["TEXT"].ToString().Split(' ')[0]] = 0;
                     }
                 }
                 for (int c = 0; c < cl.Length - 1; c++)

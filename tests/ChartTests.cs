@@ -123,6 +123,67 @@ namespace ZD.Tests
         }
 
         [Fact]
+        public void PaintingFlowLinesThatShareAName()
+        {
+            using (Ui ui = new Ui(() =>
+            {
+                DataTable layout = ((List<DataTable>)Srv.bcf.Get("zdMgr", "Z01", "").Data)[0].Clone();
+                layout.Rows.Add("C5", "Z01", "Table", "C", "C5", 1, "LL", "DZ='上海'", "上海 6道车流");
+                Srv.bcf.Save("zdMgr", "Z01", "", layout);
+            }))
+            {
+                ui.ChooseZone(Day, 0);
+                ui.Paint();
+            }
+        }
+
+        [Fact]
+        public void AnArrivalOfACarriedRequestWithoutCountsPaintsInTheDayAndInTheNightShift()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.ChooseZone(new DateTime(2026, 11, 30), 1);
+                CarryAnArrivalEnteredByHand(ui, "41070", new DateTime(2026, 11, 30, 23, 0, 0));
+                ui.ChooseZone(Day, 0);
+                ArriveAndPaint(ui, "41070", new DateTime(2026, 12, 1, 7, 20, 0));
+
+                CarryAnArrivalEnteredByHand(ui, "41071", new DateTime(2026, 12, 1, 18, 30, 0));
+                ui.ChooseZone(Day, 1);
+                ArriveAndPaint(ui, "41071", new DateTime(2026, 12, 1, 19, 20, 0));
+            }
+        }
+
+        /// <summary>
+        /// An arrival with no consist publishes no counts; the table is then handed over with it.
+        /// </summary>
+        private static void CarryAnArrivalEnteredByHand(Ui ui, string train, DateTime at)
+        {
+            ui.When<ZD_LCJF>(f =>
+            {
+                Ui.Click(f, "btnNEW");
+                Ui.Get<TextBox>(f, "tbCC").Text = train;
+                Ui.Get<DateTimePicker>(f, "dtpTime").Value = at;
+                Ui.Click(f, "btnSave");
+                Ui.Click(f, "btnOK");
+            });
+            Ui.Click(ui.Main, "tsbDF");
+            ui.When<ZD_GB>(f => Ui.Click(f, "btnOK"));
+            Ui.Click(ui.Main, "tsbSave");
+        }
+
+        private static void ArriveAndPaint(Ui ui, string train, DateTime at)
+        {
+            ui.When<ZD_JCDT>(f =>
+            {
+                DialogTests.AddJob(f, at, at.AddMinutes(20), "接车作业", 0, train);
+                Ui.Click(f, "btnOK");
+            });
+            Ui.Click(ui.Main, "tsbJC");
+            Assert.Single(ui.Main.DtBody.Select("TYPE='3201' and BZ='" + train + "'"));
+            ui.Paint();
+        }
+
+        [Fact]
         public void DraggingPansTheChartWithinTheScrollRange()
         {
             using (Ui ui = new Ui())
@@ -136,6 +197,18 @@ namespace ZD.Tests
                 // Past the start the bars stop at 0.
                 Drag(chart.cData, new Point(10, 10), new Point(500, 500));
                 Assert.Equal(new Point(0, 0), chart.cData.Location);
+
+                // Past the end the grid's last hour and row stand at the edges of the window's chart area.
+                Drag(chart.cData, new Point(3000, 3000), new Point(0, 0));
+                Panel area = Ui.Get<Panel>(chart, "pDATA");
+                Assert.Equal(area.ClientSize.Width - Ui.Get<VScrollBar>(chart, "vScrollBar").Width, chart.cData.Right);
+                Assert.Equal(area.ClientSize.Height - Ui.Get<HScrollBar>(chart, "hScrollBar").Height, chart.cData.Bottom);
+
+                // In a window larger than the grid there is nothing to pan.
+                ui.Main.ClientSize = new Size(chart.cData.Width + 600, chart.cData.Height + 400);
+                Drag(chart.cData, new Point(100, 100), new Point(40, 70));
+                Drag(chart.cData, new Point(40, 70), new Point(100, 100));
+                Assert.Equal(new Point(0, 0), chart.cData.Location);
             }
         }
 
@@ -146,9 +219,9 @@ namespace ZD.Tests
             Raise(c, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
         }
 
-        private static void Raise(Control c, string handler, MouseEventArgs e)
+        public static void Raise(Control c, string handler, EventArgs e)
         {
-            typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e });
+            c.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e });
         }
 
         [Fact]

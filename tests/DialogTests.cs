@@ -39,12 +39,35 @@ namespace ZD.Tests
                     Ui.Get<ComboBox>(f, "cbGD").SelectedIndex = 1;
                     Ui.Get<DateTimePicker>(f, "dtpTime").Value = new DateTime(2026, 12, 1, 16, 0, 0);
                     Ui.Click(f, "btnSave");
+                    // The new record can be picked and changed again before it is sent.
+                    ListView list = Ui.Get<ListView>(f, "lvZD");
+                    list.Items.Cast<ListViewItem>().Single(i => i.Text == "41099").Selected = true;
+                    ChartTests.Raise(list, "OnItemActivate", EventArgs.Empty);
+                    Ui.Get<DateTimePicker>(f, "dtpTime").Value = new DateTime(2026, 12, 1, 16, 30, 0);
+                    Ui.Click(f, "btnSave");
+                    // So can a record the server gave.
+                    list.Items.Cast<ListViewItem>().Single(i => i.Text == "41099").Selected = false;
+                    list.Items.Cast<ListViewItem>().Single(i => i.Text == "41007").Selected = true;
+                    ChartTests.Raise(list, "OnItemActivate", EventArgs.Empty);
+                    Ui.Get<DateTimePicker>(f, "dtpTime").Value = new DateTime(2026, 12, 1, 8, 25, 0);
+                    Ui.Click(f, "btnSave");
+                    // A save the server refuses keeps the dialog open and the chart's table as it was.
+                    Ui.RenameServedTable("BODY", "BODY0");
+                    Ui.Click(f, "btnOK");
+                    Ui.RenameServedTable("BODY0", "BODY");
+                    Assert.True(f.Visible);
+                    Assert.Empty(ui.Main.DtBody.Select("BZ='41099'"));
                     Ui.Click(f, "btnOK");
                 });
                 Ui.Click(ui.Main, "tsbDF");
+                Assert.Contains(ui.Messages, m => m.Contains("数据保存失败"));
                 Assert.Contains(ui.Messages, m => m.Contains("数据保存成功"));
+                Assert.Single(ui.Main.DtBody.Select("BZ='41099'"));
+                Assert.Equal(new DateTime(2026, 12, 1, 8, 25, 0), ui.Main.DtBody.Select("BZ='41007' and TYPE='10'").Single()["START_TIME"]);
 
                 DataRow saved = ChartTests.Served("2026-12-01", "7", "18")[1].Select("PK='Z01202612010710A1B241099'").Single();
+                Assert.Equal(new DateTime(2026, 12, 1, 16, 30, 0), saved["START_TIME"]);
+                Assert.Equal(new DateTime(2026, 12, 1, 8, 25, 0), ChartTests.Served("2026-12-01", "7", "18")[1].Select("BZ='41007' and TYPE='10'").Single()["START_TIME"]);
                 Assert.Equal("10A1B241099", saved["LINEID"]);
                 Assert.Equal("DBID", saved["CONTENT_TYPE"]);
                 ui.Paint();
@@ -64,6 +87,11 @@ namespace ZD.Tests
                     TableLayoutPanel counts = Ui.Get<TableLayoutPanel>(f, "tlp");
                     Assert.Equal("4", counts.Controls["南京"].Text);
                     counts.Controls["南京"].Text = "5";
+                    Ui.Click(f, "btnCLOK");
+                    // A train without counts shows 0s, and 确认 then leaves 41015's counts alone.
+                    list.Items.Cast<ListViewItem>().Single(i => i.Text == "41015").Selected = false;
+                    list.Items.Cast<ListViewItem>().Single(i => i.Text == "41020" && i.SubItems[4].Text == "12-01 15:00").Selected = true;
+                    Assert.Equal("0", counts.Controls["南京"].Text);
                     Ui.Click(f, "btnCLOK");
                     Ui.Click(f, "btnCancel");
                 });
@@ -92,9 +120,21 @@ namespace ZD.Tests
                     Assert.Equal("12-01 19:00", list.Items[list.Items.Count - 1].SubItems[1].Text);
                     // Inside the shift's last hour: kept whole.
                     AddJob(f, new DateTime(2026, 12, 1, 18, 10, 0), new DateTime(2026, 12, 1, 18, 40, 0));
+                    // From the shift's start, over the whole shift, up to the shift's end.
+                    AddJob(f, new DateTime(2026, 12, 1, 7, 0, 0), new DateTime(2026, 12, 1, 7, 40, 0), train: "J2");
+                    AddJob(f, new DateTime(2026, 12, 1, 6, 0, 0), new DateTime(2026, 12, 1, 20, 0, 0), train: "J2");
+                    AddJob(f, new DateTime(2026, 12, 1, 18, 20, 0), new DateTime(2026, 12, 1, 19, 0, 0), train: "J2");
+                    // A save the server refuses keeps the dialog open and the chart's table as it was.
+                    Ui.RenameServedTable("BODY", "BODY0");
+                    Ui.Click(f, "btnOK");
+                    Ui.RenameServedTable("BODY0", "BODY");
+                    Assert.True(f.Visible);
+                    Assert.Empty(ui.Main.DtBody.Select("BZ='J1'"));
                     Ui.Click(f, "btnOK");
                 });
                 Ui.Click(ui.Main, "tsbJC");
+                Assert.Contains(ui.Messages, m => m.Contains("数据保存失败"));
+                Assert.Equal(6, ui.Main.DtBody.Select("BZ like 'J*'").Length);
 
                 DataRow[] jobs = ChartTests.Served("2026-12-01", "7", "18")[1].Select("TYPE='3203' and BZ='J1'", "START_TIME");
                 Assert.Equal(3, jobs.Length);
@@ -102,6 +142,8 @@ namespace ZD.Tests
                 Assert.Equal(new DateTime(2026, 12, 1, 19, 0, 0), jobs[1]["END_TIME"]);
                 Assert.Equal(new DateTime(2026, 12, 1, 18, 40, 0), jobs[2]["END_TIME"]);
                 Assert.Equal("D1", jobs[0]["POSITION1"]);
+                Assert.Equal(new[] { "07:00-07:40", "07:00-19:00", "18:20-19:00" }, ChartTests.Served("2026-12-01", "7", "18")[1].Select("BZ='J2'", "START_TIME,END_TIME")
+                    .Select(r => ((DateTime)r["START_TIME"]).ToString("HH:mm") + "-" + ((DateTime)r["END_TIME"]).ToString("HH:mm")));
                 ui.Paint();
             }
         }

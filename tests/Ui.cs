@@ -24,10 +24,15 @@ namespace ZD.Tests
         private readonly Queue<KeyValuePair<Type, Action<Form>>> answers = new Queue<KeyValuePair<Type, Action<Form>>>();
         private readonly Timer timer = new Timer();
 
-        public Ui()
+        /// <param name="seed">Changes the server's data before the chart opens.</param>
+        public Ui(Action seed = null)
         {
             // Each test starts from the seed as it ships.
             Srv.bcf = new BCFacadeService();
+            if (seed != null)
+            {
+                seed();
+            }
             Application.ThreadException += OnError;
             Main = new ZD_Default();
             Main.Show();
@@ -104,6 +109,14 @@ namespace ZD.Tests
             {
                 ((Button)item).PerformClick();
             }
+        }
+
+        /// <summary>
+        /// Renames a table of the zdMgr stand-in: while it is renamed, Save refuses rows of the old name.
+        /// </summary>
+        public static void RenameServedTable(string table, string name)
+        {
+            Get<System.Data.DataSet>(Srv.bcf, "db").Tables[table].TableName = name;
         }
 
         public static T Get<T>(object owner, string field)
