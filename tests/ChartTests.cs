@@ -97,15 +97,7 @@ namespace ZD.Tests
             using (Ui ui = new Ui())
             {
                 ui.ChooseZone(Day, 1);
-                ui.When<ZD_LCJF>(f =>
-                {
-                    Ui.Click(f, "btnNEW");
-                    Ui.Get<TextBox>(f, "tbCC").Text = "41071";
-                    Ui.Get<DateTimePicker>(f, "dtpTime").Value = new DateTime(2026, 12, 1, 20, 0, 0);
-                    Ui.Click(f, "btnSave");
-                    Ui.Click(f, "btnOK");
-                });
-                Ui.Click(ui.Main, "tsbDF");
+                EnterArrival(ui, "41071", new DateTime(2026, 12, 1, 20, 0, 0));
                 ui.When<ZD_JCDT>(f =>
                 {
                     DialogTests.AddJob(f, new DateTime(2026, 12, 1, 20, 10, 0), new DateTime(2026, 12, 1, 20, 40, 0), "接车作业", 0, "41071", "1001/1/2");
@@ -154,9 +146,9 @@ namespace ZD.Tests
         }
 
         /// <summary>
-        /// An arrival with no consist publishes no counts; the table is then handed over with it.
+        /// Enters an arrival in 列车到发, with the default direction and track and no consist.
         /// </summary>
-        private static void CarryAnArrivalEnteredByHand(Ui ui, string train, DateTime at)
+        private static void EnterArrival(Ui ui, string train, DateTime at)
         {
             ui.When<ZD_LCJF>(f =>
             {
@@ -167,6 +159,14 @@ namespace ZD.Tests
                 Ui.Click(f, "btnOK");
             });
             Ui.Click(ui.Main, "tsbDF");
+        }
+
+        /// <summary>
+        /// An arrival with no consist publishes no counts; the table is then handed over with it.
+        /// </summary>
+        private static void CarryAnArrivalEnteredByHand(Ui ui, string train, DateTime at)
+        {
+            EnterArrival(ui, train, at);
             ui.When<ZD_GB>(f => Ui.Click(f, "btnOK"));
             Ui.Click(ui.Main, "tsbSave");
         }
