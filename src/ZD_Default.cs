@@ -15,9 +15,9 @@ namespace Ixvonix.Client.AppPages_ZD
 	public class ZD_Default : System.Windows.Forms.Form
 	{
 		#region 组件
-		private System.Windows.Forms.ToolStrip ToopStrip;
+		private System.Windows.Forms.ToolStrip toolStrip1;
 		private System.Windows.Forms.ToolStripButton tsbOK;
-		private System.Windows.Forms.ToolStripSeparator 唐tss1;
+		private System.Windows.Forms.ToolStripSeparator tss1;
 		private System.Windows.Forms.ToolStripButton tsbDF;
 		private System.Windows.Forms.ToolStripButton tsbJC;
 		private System.Windows.Forms.ToolStripSeparator tss2;
@@ -104,7 +104,7 @@ namespace Ixvonix.Client.AppPages_ZD
         /// </summary>
         private void InitializeComponent()
         {
-            this.ToopStrip = new System.Windows.Forms.ToolStrip();
+            this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.tsbOK = new System.Windows.Forms.ToolStripButton();
             this.tslGZQ = new System.Windows.Forms.ToolStripLabel();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
@@ -113,16 +113,16 @@ namespace Ixvonix.Client.AppPages_ZD
             this.tsbJC = new System.Windows.Forms.ToolStripButton();
             this.tss2 = new System.Windows.Forms.ToolStripSeparator();
             this.tsbOpen = new System.Windows.Forms.ToolStripButton();
-            this.唐tss1 = new System.Windows.Forms.ToolStripSeparator();
+            this.tss1 = new System.Windows.Forms.ToolStripSeparator();
             this.tsbPrint = new System.Windows.Forms.ToolStripButton();
             this.tsbSave = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-            this.ToopStrip.SuspendLayout();
+            this.toolStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
-            // ToopStrip
+            // toolStrip1
             // 
-            this.ToopStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsbOK,
             this.tslGZQ,
             this.toolStripSeparator2,
@@ -131,15 +131,15 @@ namespace Ixvonix.Client.AppPages_ZD
             this.tsbJC,
             this.tss2,
             this.tsbOpen,
-            this.唐tss1,
+            this.tss1,
             this.tsbPrint,
             this.tsbSave,
             this.toolStripSeparator1});
-            this.ToopStrip.Location = new System.Drawing.Point(0, 0);
-            this.ToopStrip.Name = "ToopStrip";
-            this.ToopStrip.Size = new System.Drawing.Size(1023, 25);
-            this.ToopStrip.TabIndex = 0;
-            this.ToopStrip.Text = "toolStrip1";
+            this.toolStrip1.Location = new System.Drawing.Point(0, 0);
+            this.toolStrip1.Name = "toolStrip1";
+            this.toolStrip1.Size = new System.Drawing.Size(1023, 25);
+            this.toolStrip1.TabIndex = 0;
+            this.toolStrip1.Text = "toolStrip1";
             // 
             // tsbOK
             // 
@@ -202,10 +202,10 @@ namespace Ixvonix.Client.AppPages_ZD
             this.tsbOpen.Text = "刷新数据";
             this.tsbOpen.Click += new System.EventHandler(this.tsbOpen_Click);
             // 
-            // 唐tss1
+            // tss1
             // 
-            this.唐tss1.Name = "唐tss1";
-            this.唐tss1.Size = new System.Drawing.Size(6, 25);
+            this.tss1.Name = "tss1";
+            this.tss1.Size = new System.Drawing.Size(6, 25);
             // 
             // tsbPrint
             // 
@@ -235,12 +235,12 @@ namespace Ixvonix.Client.AppPages_ZD
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1023, 671);
             this.ControlBox = false;
-            this.Controls.Add(this.ToopStrip);
+            this.Controls.Add(this.toolStrip1);
             this.Name = "ZD_Default";
             this.Text = "技术作业大表";
             this.Load += new System.EventHandler(this.ZD_Default_Load);
-            this.ToopStrip.ResumeLayout(false);
-            this.ToopStrip.PerformLayout();
+            this.toolStrip1.ResumeLayout(false);
+            this.toolStrip1.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
 
