@@ -31,7 +31,7 @@ namespace Ixvonix.Client.AppPages_ZD.NewZD
         /// Start_time, End_time, Detail and Content go to the base Element. cc and original_time
         /// are kept only on this class.
         /// </summary>
-        public Ele_DD(DateTime start_time, DateTime end_time, List<DataRow> detail, string cc, DateTime original_time, DataRow content, Stream steam)
+        public Ele_DD(DateTime start_time, DateTime end_time, List<DataRow> detail, string cc, DateTime original_time, DataRow content, Stream stream)
         {
             Start_time = start_time;
             End_time = end_time;

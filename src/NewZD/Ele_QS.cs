@@ -30,7 +30,7 @@ namespace Ixvonix.Client.AppPages_ZD.NewZD
         /// Same layout as Ele_JT plus a trailing stream argument. Times, rows and content go to the
         /// base Element, and gjhh stays here.
         /// </summary>
-        public Ele_QS(DateTime start_time, DateTime end_time, List<DataRow> detail, DataRow content, string gjhh, Stream steam)
+        public Ele_QS(DateTime start_time, DateTime end_time, List<DataRow> detail, DataRow content, string gjhh, Stream stream)
         {
             Start_time = start_time;
             End_time = end_time;
