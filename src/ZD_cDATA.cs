@@ -151,7 +151,6 @@ namespace Ixvonix.Client.AppPages_ZD
             // 270 wide with the 20-pixel pad. A shift crossing midnight adds 24, as in OnPaint.
             int width = this.zdDistance + (etime >= stime ? etime - stime : etime + 24 - stime) * 6 * this.zdDistance;
             float height = 0;
-            int xwidth = this.zdDistance;
             DataRow[] drPar = dtGS.Select("stationcode='" + Srv.OnlineUser.StationCode + "' and tabletype='Table' and (Parentid is null or Parentid ='')");
             if (drPar.Length > 0)
             {
@@ -169,7 +168,6 @@ namespace Ixvonix.Client.AppPages_ZD
                     DataRow[] drCs = dtGS.Select("stationcode='" + Srv.OnlineUser.StationCode + "' and tabletype='Table' and Parentid ='" + drp["TABLELEVEL"].ToString() + "'", "TABLELEVEL");
                     if (drCs.Length > 0)
                     {
-                        float a = fatherh;
                         foreach (DataRow dr in drCs)
                         {
                             float heigh = 0;
@@ -177,7 +175,6 @@ namespace Ixvonix.Client.AppPages_ZD
                             {
                                 heigh = Convert.ToSingle(dr["HIGH"]);
                             }
-                            a = a + heigh * zdHight;
                             high = high + heigh;
                         }                        
                     }
@@ -345,7 +342,6 @@ namespace Ixvonix.Client.AppPages_ZD
             string bzt = "";
             string ct = "";
             string xsdm = "";
-            string stationc = "";
             Dictionary<string, int> dicTemp = new Dictionary<string, int>();
             // Bottom limit for the vertical arrival and departure lines: the row of the first
             // track with STATUS 'LLE', plus one row height. dtGS must contain such a row, and
@@ -808,7 +804,6 @@ namespace Ixvonix.Client.AppPages_ZD
                                     if (dr["TYPE"].ToString() == "3201") //接车
                                     {
 
-                                        Dictionary<string, int> dicDF = new Dictionary<string, int>();
                                         DataRow[] drs = dtBody.Select("BZ='" + dr["BZ"].ToString() + "' and type='10'", "START_TIME DESC");
                                         if (drs.Length == 1)
                                         {
@@ -816,11 +811,9 @@ namespace Ixvonix.Client.AppPages_ZD
                                             bzt = drs[0]["POSITION1"].ToString();
                                             string ctPos = drs[0]["POSITION2"].ToString();
                                             float ax_1 = 0;
-                                            float wzt_1 = 0;
                                             float ct_1 = 0;
                                             if (dicGS.ContainsKey(bzt) && dicGS.ContainsKey(ctPos))
                                             {
-                                                wzt_1 = dicGS[bzt] + zdHight / 2;
                                                 ct_1 = dicGS[ctPos] + zdHight / 2;
                                                 float sTime = aa.Hour + Convert.ToSingle(aa.Minute) / 60;
                                                 // In this branch the request's time is not checked
@@ -846,9 +839,8 @@ namespace Ixvonix.Client.AppPages_ZD
                                                     Srv.bcf.Save("zdMgr", Srv.OnlineUser.StationCode, "", dt5);
                                                 }
                                             }
-                                            catch (Exception ep)
+                                            catch
                                             {
-                                                string lll = drs[0]["PK"].ToString();
                                             }
                                             //写入问路发布对应关系还原
                                             g.DrawLine(p_blue, new PointF(ax_1 + xwidth, ct_1), new PointF(bx + xwidth, ct_1));
@@ -884,9 +876,8 @@ namespace Ixvonix.Client.AppPages_ZD
                                                     Srv.bcf.Save("zdMgr", Srv.OnlineUser.StationCode, "", dt52);
                                                 }
                                             }
-                                            catch (Exception ep2)
+                                            catch
                                             {
-                                                string lll = drgowz[0]["PK"].ToString();
                                             }
                                             //写入发布对应关系
                                         }
@@ -905,7 +896,7 @@ namespace Ixvonix.Client.AppPages_ZD
                                                 float ct_1 = dicGS[ctPos] + zdHight / 2;
                                                 g.DrawLine(p_hong, new PointF(bx + xwidth, maxh), new PointF(bx + xwidth, ct_1));
                                             }
-                                            catch (Exception e1)
+                                            catch
                                             {
                                                 Console.WriteLine(ctPos);
                                             }
@@ -944,14 +935,12 @@ namespace Ixvonix.Client.AppPages_ZD
 
                                                 if (dicDF.Count > 0)
                                                 {
-                                                    int he = 0;
                                                     string xx = "";
                                                     foreach (string s in dicDF.Keys)
                                                     {
                                                         if (dicDF[s] > 0)
                                                         {
                                                             string lcmcdf = dtGS.Select("PK='" + s + "'", "PK")[0]["TEXT"].ToString().Split(' ')[0];
-                                                            he++;
                                                             xx = xx + lcmcdf + "/" + dicDF[s].ToString() + ".";
                                                         }
                                                     }
@@ -1061,7 +1050,6 @@ namespace Ixvonix.Client.AppPages_ZD
                                     if (dr["TYPE"].ToString() == "3201") //接车
                                     {
 
-                                        Dictionary<string, int> dicDF = new Dictionary<string, int>();
                                         DataRow[] drs = dtBody.Select("BZ='" + dr["BZ"].ToString() + "' and type='10'");
                                         if (drs.Length == 1)
                                         {
@@ -1069,11 +1057,9 @@ namespace Ixvonix.Client.AppPages_ZD
                                             bzt = drs[0]["POSITION1"].ToString();
                                             string ctPos = drs[0]["POSITION2"].ToString();
                                             float ax_1 = 0;
-                                            float wzt_1 = 0;
                                             float ct_1 = 0;
                                             if (dicGS.ContainsKey(bzt) && dicGS.ContainsKey(ctPos))
                                             {
-                                                wzt_1 = dicGS[bzt] + zdHight / 2;
                                                 ct_1 = dicGS[ctPos] + zdHight / 2;
                                                 float sTime = aa.Hour + Convert.ToSingle(aa.Minute) / 60;
                                                 // In the midnight-crossing case, the request time is
@@ -1103,9 +1089,8 @@ namespace Ixvonix.Client.AppPages_ZD
                                                     Srv.bcf.Save("zdMgr", Srv.OnlineUser.StationCode, "", dt52);
                                                 }
                                             }
-                                            catch (Exception ep)
+                                            catch
                                             {
-                                                string lll = drs[0]["PK"].ToString();
                                             }
                                             //写入问路发布对应关系还原
                                             g.DrawLine(p_blue, new PointF(ax_1 + xwidth, ct_1), new PointF(bx + xwidth, ct_1));
@@ -1134,9 +1119,8 @@ namespace Ixvonix.Client.AppPages_ZD
                                                     Srv.bcf.Save("zdMgr", Srv.OnlineUser.StationCode, "", dt52);
                                                 }
                                             }
-                                            catch (Exception ep1)
+                                            catch
                                             {
-                                                string lll = drgowz[0]["PK"].ToString();
                                             }
                                             g.DrawString(drgowz[0]["CONTENT"].ToString(), new Font("宋体", 10), p_blue.Brush, new PointF(gowzx, gowzy));
                                             g.DrawLine(p_blue, new PointF(gowzx + xwidth, gowzy), new PointF(bx + xwidth, gowzy));
@@ -1155,7 +1139,7 @@ namespace Ixvonix.Client.AppPages_ZD
                                                 float ct_1 = dicGS[ctPos] + zdHight / 2;
                                                 g.DrawLine(p_hong, new PointF(bx + xwidth, maxh), new PointF(bx + xwidth, ct_1));
                                             }
-                                            catch (Exception e1)
+                                            catch
                                             {
                                                 Console.WriteLine(ctPos);
                                             }
@@ -1191,14 +1175,12 @@ namespace Ixvonix.Client.AppPages_ZD
 
                                                 if (dicDF.Count > 0)
                                                 {
-                                                    int he = 0;
                                                     string xx = "";
                                                     foreach (string s in dicDF.Keys)
                                                     {
                                                         if (dicDF[s] > 0)
                                                         {
                                                             string lcmcdf = dtGS.Select("PK='" + s + "'", "PK")[0]["TEXT"].ToString().Split(' ')[0];
-                                                            he++;
                                                             xx = xx + lcmcdf + "/" + dicDF[s].ToString() + ".";
                                                         }
                                                     }
