@@ -29,7 +29,6 @@ namespace Ixvonix.Client.AppPages_ZD
         private DataTable dtZDGS = new DataTable();
         private Size off = default(Size);
         private Point p = default(Point);
-        private Panel pan = new Panel();
         #endregion
         /// <summary> 
         /// 必需的设计器变量。
