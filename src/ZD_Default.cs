@@ -56,7 +56,7 @@ namespace Ixvonix.Client.AppPages_ZD
 			//
 			// Windows 窗体设计器支持所必需的
 			//
-            Result r = (Srv.bcf as BCFacadeService).Get("zdMgr",Srv.OnlineUser.StationCode ,DateTime.Now.ToLocalTime().ToString("yyyy-MM-dd HH"));
+            Result r = Srv.bcf.Get("zdMgr",Srv.OnlineUser.StationCode ,DateTime.Now.ToLocalTime().ToString("yyyy-MM-dd HH"));
             List<DataTable> ltemp = r.Data as List<DataTable>;
             dtZDGS = ltemp[0];
             dtZDLX = ltemp[1];
@@ -341,7 +341,7 @@ namespace Ixvonix.Client.AppPages_ZD
                 formJSZYB.cData.Etime = etime + 1;
                 // The table order is fixed: 0 head, 1 body, 2 prev, 3 station names, 4 busy
                 // station names, 5 stream. r.Text becomes the table id the other dialogs need.
-                Result r = (Srv.bcf as BCFacadeService).Find("zdMgr", Srv.OnlineUser.StationCode, workDate.ToString("yyyy-MM-dd"), new string[] { stime.ToString(), etime.ToString(), master, Srv.OnlineUser.UserName });
+                Result r = Srv.bcf.Find("zdMgr", Srv.OnlineUser.StationCode, workDate.ToString("yyyy-MM-dd"), new string[] { stime.ToString(), etime.ToString(), master, Srv.OnlineUser.UserName });
                 List<DataTable> ltemp = r.Data as List<DataTable>;
                 dtHead = ltemp[0];
                 dtBody = ltemp[1];

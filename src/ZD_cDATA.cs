@@ -184,7 +184,7 @@ namespace Ixvonix.Client.AppPages_ZD
             }
             // Adding 0.9 before truncating rounds up any fraction except a very small one. For
             // example, 123.2 becomes 124, and then 20 pixels of padding are added.
-            this.Height = Convert.ToInt32(Math.Truncate(Convert.ToDouble(height + 0.9))) + 20;
+            this.Height = Convert.ToInt32(Math.Truncate(height + 0.9)) + 20;
             this.Width = width + 20;
             this.Size = new Size(this.Width, this.Height);
         }

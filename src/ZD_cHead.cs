@@ -34,7 +34,7 @@ namespace Ixvonix.Client.AppPages_ZD
             this.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
             InitializeComponent();
             // As high as the grid of ZD_cDATA: rounded up, plus 20 pixels of padding.
-            this.Size = new Size(220, Convert.ToInt32(Math.Truncate(Convert.ToDouble(drawRows(null) + 0.9))) + 20);
+            this.Size = new Size(220, Convert.ToInt32(Math.Truncate(drawRows(null) + 0.9)) + 20);
         }
         protected override void OnPaint(PaintEventArgs e)
         {
