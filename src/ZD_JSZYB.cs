@@ -13,19 +13,19 @@ namespace Ixvonix.Client.AppPages_ZD
 	/// </summary>
 	public class ZD_JSZYB : System.Windows.Forms.UserControl
 	{
-        #region 导出空间
+        #region 导出控件
         public ZD_cTime cTime;//时间
         public ZD_cHead cHead;//股数头
         public ZD_cDATA cData;//数据
         #endregion
-        #region 内置空间
+        #region 内置控件
         private Panel pTime;
         private Panel pGS;
         private Panel pDATA;
         private VScrollBar vScrollBar;
         private System.Windows.Forms.HScrollBar hScrollBar;
         #endregion
-        #region 内置随机组件
+        #region 内置字段
         private DataTable dtZDGS = new DataTable();
         private Size off = default(Size);
         private Point p = default(Point);
@@ -77,7 +77,7 @@ namespace Ixvonix.Client.AppPages_ZD
             pDATA_Resize(pDATA, EventArgs.Empty);
         }
         #endregion
-        #region 创新
+        #region 事件
         private void pDATA_Resize(object sender, EventArgs e)
         {
             // The range is the part of the grid that the panel can't show beside and above the
