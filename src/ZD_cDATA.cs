@@ -447,9 +447,9 @@ namespace Ixvonix.Client.AppPages_ZD
                                             if (dtDU.Rows.Count > 0)
                                             {
                                                 dicDF = countStream(dicStream, dtDU);
-                                                foreach (DataRow nnn in dtDU.Rows)
+                                                foreach (DataRow row in dtDU.Rows)
                                                 {
-                                                    dtZW.ImportRow(nnn);
+                                                    dtZW.ImportRow(row);
                                                 }
                                             }
                                            
@@ -609,12 +609,12 @@ namespace Ixvonix.Client.AppPages_ZD
                                     //开始发布
                                     if (bG_cl == false && bG_lx != "GJH")
                                     {
-                                        string dt111 = dtStream.Select("STREAM_ID='" + bG_lx + "'")[0]["DETAIL"].ToString();
-                                        string[] dtq = dt111.Split('.');
+                                        string detail = dtStream.Select("STREAM_ID='" + bG_lx + "'")[0]["DETAIL"].ToString();
+                                        string[] lines = detail.Split('.');
 
-                                        for (int i = 0; i < dtq.Length - 1; i++)
+                                        for (int i = 0; i < lines.Length - 1; i++)
                                         {
-                                            g.DrawString(dtq[i], new Font("宋体", 10), p_hong.Brush, new PointF(x + xwidth, wzt + 30 + i * 15));
+                                            g.DrawString(lines[i], new Font("宋体", 10), p_hong.Brush, new PointF(x + xwidth, wzt + 30 + i * 15));
                                         }
                                     }
                                     //发布结束
@@ -925,9 +925,9 @@ namespace Ixvonix.Client.AppPages_ZD
                                                     if (dtFB.Rows.Count > 0)
                                                     {
                                                         dicDF = countStream(dicStream, dtFB);
-                                                        foreach (DataRow nnn in dtFB.Rows)
+                                                        foreach (DataRow row in dtFB.Rows)
                                                         {
-                                                            dtFBZW.ImportRow(nnn);
+                                                            dtFBZW.ImportRow(row);
                                                         }
                                                     }
                                                    
@@ -1165,9 +1165,9 @@ namespace Ixvonix.Client.AppPages_ZD
                                                     if (dtFB.Rows.Count > 0)
                                                     {
                                                         dicDF = countStream(dicStream, dtFB);
-                                                        foreach (DataRow nnn in dtFB.Rows)
+                                                        foreach (DataRow row in dtFB.Rows)
                                                         {
-                                                            dtFBZW.ImportRow(nnn);
+                                                            dtFBZW.ImportRow(row);
                                                         }
                                                     }
                                                 
